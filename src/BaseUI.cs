@@ -24,13 +24,14 @@ public class BaseUI : MonoBehaviour
 
     /// <summary>
     /// Runs only while "rate_us_status" is 0; once "rate_us_popUp" reaches 3 it is reset to 0 and
-    /// the rate-us panel is shown. Nothing here increments the counter.
+    /// the rate-us panel is shown. Each showing counts.
     /// </summary>
     public void Increment()
     {
 
         if (PlayerPrefs.GetInt("rate_us_status") == 0)
         {
+            PlayerPrefs.SetInt("rate_us_popUp", PlayerPrefs.GetInt("rate_us_popUp") + 1);
             if (PlayerPrefs.GetInt("rate_us_popUp") >= 3)
             {
                 PlayerPrefs.SetInt("rate_us_popUp", 0);

@@ -14,9 +14,18 @@ public class CrashPopUP : MonoBehaviour
     {
 
     }
+    /// <summary>
+    /// The run goes on once the rewarded video has been watched.
+    /// </summary>
     public void WatchVideoToContinue()
     {
-
+        AdsService.ShowRewardedVideo(watched =>
+        {
+            if (watched)
+            {
+                RestartGame();
+            }
+        });
     }
 
     public void MsgChange(string val)

@@ -73,7 +73,7 @@ public class GameStatePanel : MonoBehaviour
 
     public void openStore()
     {
-
+        (FindObjectOfType(typeof(UIManager)) as UIManager).storeUI.SetActive(true);
     }
     /// <summary>
     /// Random.Range(1, Length) excludes Length, so luckyNo runs 1..Length-1 and the sprite index

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+public class GameControl : MonoBehaviour
+{
+    public static GameControl manager;
+    public GameObject levelCompletePanel;
+
+    void Awake()
+    {
+        manager = this;
+    }
+
+    public void LevelComplete()
+    {
+        levelCompletePanel.SetActive(true);
+    }
+}
