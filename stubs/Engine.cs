@@ -166,10 +166,7 @@ namespace UnityEngine
         /// <summary>The first component of that type on an active, not destroyed object.</summary>
         public static Object FindObjectOfType(Type type) => StandIn.Objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components).FirstOrDefault(type.IsInstanceOfType);
 
-        public static T FindObjectOfType<T>() where T : Object
-        {
-            return (T)FindObjectOfType(typeof(T));
-        }
+        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
     }
 
     public sealed class GameObject : Object
