@@ -15,10 +15,11 @@ public class LevelCompleteUI : BaseUI
     public AudioClip scoreCounter_Clip;
 
     /// <summary>
-    /// Adds one energy per level-complete screen, up to 10.
+    /// Adds one energy per level-complete screen, up to 10, and counts the showing toward rate-us.
     /// </summary>
     void OnEnable()
     {
+        Increment();
         print("Total Energy " + PlayerPrefs.GetFloat("Energy"));
         if (PlayerPrefs.GetFloat("Energy") < 10)
             PlayerPrefs.SetFloat("Energy", PlayerPrefs.GetFloat("Energy") + 1);
