@@ -39,8 +39,7 @@ public static class Constants
     }
     public static int GetTotalCash()
     {
-        int val = PlayerPrefs.GetInt("TotalCash", 0);
-        return val;
+        return PlayerPrefs.GetInt("TotalCash", 0);
     }
     /// <summary>
     /// Adds newVal to the stored total rather than replacing it; a negative value subtracts with no
@@ -48,41 +47,34 @@ public static class Constants
     /// </summary>
     public static void SetTotalCash(int newVal)
     {
-        int y = GetTotalCash();
-        int z = y + newVal;
-        PlayerPrefs.SetInt("TotalCash", z);
+        PlayerPrefs.SetInt("TotalCash", GetTotalCash() + newVal);
     }
     /// <summary>
     /// Clamps at 0, so spending more than is held leaves 0 instead of a negative balance.
     /// </summary>
     public static void ConsumeTotalCash(int consumeCash)
     {
-        int y = GetTotalCash();
-        int z = y - consumeCash;
-        z = (z < 0) ? 0 : z;
-        PlayerPrefs.SetInt("TotalCash", z);
+        int remainingCash = GetTotalCash() - consumeCash;
+        remainingCash = (remainingCash < 0) ? 0 : remainingCash;
+        PlayerPrefs.SetInt("TotalCash", remainingCash);
     }
     public static int GetTotalScore()
     {
-        int val = PlayerPrefs.GetInt("TotalScore", 0);
-        return val;
+        return PlayerPrefs.GetInt("TotalScore", 0);
     }
     /// <summary>
     /// Accumulates like SetTotalCash; each call adds to the saved score.
     /// </summary>
     public static void SetTotalScore(int newVal)
     {
-        int y = GetTotalScore();
-        int z = y + newVal;
-        PlayerPrefs.SetInt("TotalScore", z);
+        PlayerPrefs.SetInt("TotalScore", GetTotalScore() + newVal);
     }
     /// <summary>
     /// Defaults to "tilt" when no control scheme has been saved.
     /// </summary>
     public static string GetVehicleControl()
     {
-        string val = PlayerPrefs.GetString("VehicleControl", "tilt");
-        return val;
+        return PlayerPrefs.GetString("VehicleControl", "tilt");
     }
     public static void SetVehicleControl(string newVal)
     {
