@@ -21,7 +21,7 @@ public class CarColorChange : MonoBehaviour
     {
         // Random.Range with int bounds excludes the maximum, so every index from 0 to Length-1 can
         // be picked.
-        bodyMesh.material = CarColorList[Random.Range(0, (CarColorList.Length))];
+        bodyMesh.material = CarColorList[Random.Range(0, CarColorList.Length)];
     }
 
     public void FinishedPoint()
