@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The garage (jobs 4, 15 and 16), played through the start's MainMenu scene.
+/// The garage, played through the start's MainMenu scene.
 /// </summary>
 public class GarageTests : PlayTest
 {

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The car-service level (jobs 1-3 and 5-14), played through the start's Level scene.
+/// The car-service level, played through the start's Level scene.
 /// </summary>
 public class LevelTests : PlayTest
 {

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// The mission level (jobs 17-19), played through the start's Mission scene.
+/// The mission level, played through the start's Mission scene.
 /// </summary>
 public class MissionTests : PlayTest
 {
